@@ -1,0 +1,55 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LoadingBar : MonoBehaviour
+{
+    public static bool mainbtn;
+    public static bool pausebtn;
+    int timescore;
+    int endlessscore;
+    public static bool adcheck;
+
+    void Start()
+    {
+        AdsManager.Instance.showBanner();
+        timescore = PlayerPrefs.GetInt("Player Score");
+        endlessscore = PlayerPrefs.GetInt("TimeTrail Score");
+        // The ad fires at 2 s, before the 4 s scene change. adcheck is static, so it shows once
+        // per app session.
+        Invoke("ShowAd", 2);
+        if (mainbtn)
+        {
+            Invoke("GamePlay", 4f);
+        }
+    }
+    void ShowAd()
+    {
+        if (!adcheck)
+        {
+            if (mainbtn)
+            {
+                AdsManager.Instance.ShowInterstitail();
+                adcheck = true;
+            }
+        }
+    }
+    void GamePlay()
+    {
+        // Cleared so a later visit doesn't auto-advance unless a mode button sets it again.
+        mainbtn = false;
+        // Scene 5 loads only while both saved scores are 0. Otherwise run state is reset for scene
+        // 2.
+        if (timescore == 0 && endlessscore == 0)
+        {
+            Application.LoadLevel(5);
+        }
+        else
+        {
+            CarAnimations.timer = 40;
+            CarAnimations.areacount = 0;
+            CarAnimations.scoreCount = 0;
+            CarAnimations.collidecheck = 0;
+            Application.LoadLevel(2);
+        }
+    }
+}
