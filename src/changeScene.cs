@@ -5,8 +5,8 @@ public class changeScene : MonoBehaviour {
 	public static int ResumeCount;
 	public static int RestartCount;
 	/// <summary>
-	/// Static toggle state starting at 0 each session. btnSoundPlay flips it and saves it as
-	/// "soundStatus".
+	/// Static toggle state, taken from the saved "soundStatus" at Start. btnSoundPlay flips it and
+	/// saves it.
 	/// </summary>
 	public static int sountStatusCount;
     public static bool soundStatus=true;
@@ -17,9 +17,10 @@ public class changeScene : MonoBehaviour {
 
     void Start()
     {
-        // Read once at Start, and 0 means click sounds play. A toggle made later in this scene is
-        // not seen by the handlers below.
+        // Read at Start, and 0 means click sounds play. btnSoundPlay keeps both in step with a
+        // toggle made later in this scene.
         soundStatusCount1 = PlayerPrefs.GetInt("soundStatus");
+        sountStatusCount = soundStatusCount1;
          timescore = PlayerPrefs.GetInt("Player Score");
          endlessscore = PlayerPrefs.GetInt("TimeTrail Score");
     }
@@ -121,6 +122,7 @@ public class changeScene : MonoBehaviour {
             sountStatusCount = 0;
             PlayerPrefs.SetInt("soundStatus", sountStatusCount);
         }
+        soundStatusCount1 = sountStatusCount;
     }
     public void btnNo()
     {
