@@ -37,18 +37,19 @@ public class LoadingBar : MonoBehaviour
     {
         // Cleared so a later visit doesn't auto-advance unless a mode button sets it again.
         mainbtn = false;
-        // Scene 5 loads only while both saved scores are 0. Otherwise run state is reset for scene
-        // 2.
+        // Run state is reset for the game, which scene 5 opens too. Scene 5 loads only while both
+        // saved scores are 0.
+        CarAnimations.timer = 40;
+        CarAnimations.areacount = 0;
+        CarAnimations.scoreCount = 0;
+        CarAnimations.collidecheck = 0;
+        CarAnimations.cpStatus = false;
         if (timescore == 0 && endlessscore == 0)
         {
             Application.LoadLevel(5);
         }
         else
         {
-            CarAnimations.timer = 40;
-            CarAnimations.areacount = 0;
-            CarAnimations.scoreCount = 0;
-            CarAnimations.collidecheck = 0;
             Application.LoadLevel(2);
         }
     }

@@ -15,7 +15,7 @@ public class Tutorial : MonoBehaviour
 
     public void OKbtn()
     {
-        // Goes straight to scene 2 without resetting any run state.
+        // Goes straight to scene 2; LoadingBar has already reset the run state.
         Application.LoadLevel(2);
     }
 }
