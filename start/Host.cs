@@ -110,7 +110,7 @@ public static class Host
         foreach (GameObject found in Scene())
         {
             var seen = new List<string>();
-            if (found.GetComponent<CarAnimations>() != null || found.GetComponent<MainMenuCarMove>() != null) seen.Add("at " + found.transform.position);
+            if (found.GetComponent<MoveForward>() != null || found.GetComponent<MainMenuCarMove>() != null) seen.Add("at " + found.transform.position);
             if (found.GetComponent<Text>() is Text text) seen.Add("\"" + text.text + "\"");
             if (found.GetComponent<CanvasGroup>() is CanvasGroup group) seen.Add("alpha " + group.alpha);
             if (found.GetComponent<Image>() is Image image) seen.Add("image " + OnOff(image.enabled) + Label(image.sprite));
@@ -227,8 +227,8 @@ public static class Host
         GameObject[] prefabs = { Engine.Prefab(Car(null, cars)), Engine.Prefab(Car(null, cars)) };
         foreach (CarAnimations car in cars)
         {
-            car.NextCar = car.gameObject == prefabs[0] ? prefabs[1] : prefabs[0];
-            car.Area = car.transform.parent?.gameObject == areas[0] ? areas[1] : areas[0];
+            car.NextCar = car.CarBody == prefabs[0] ? prefabs[1] : prefabs[0];
+            car.Area = car.CarBody.transform.parent?.gameObject == areas[0] ? areas[1] : areas[0];
             car.AreaPosition = areaPosition;
             car.MainCamera = mainCamera;
             car.Skidaudio1 = clips[0];
@@ -257,19 +257,26 @@ public static class Host
         return area;
     }
 
+    /// <summary>
+    /// A car: the body drives (MoveForward, the engine sound, the skid marks), and its child
+    /// "Car_1" turns (CarAnimations, the turn animation, the effect sounds), as the scripts
+    /// address CarBody's audio apart from their own. A copy keeps the child's name.
+    /// </summary>
     static GameObject Car(Transform area, List<CarAnimations> cars)
     {
-        GameObject car = Add("Car_1", area);
-        car.AddComponent<AudioSource>();
+        GameObject body = Add("CarBody", area);
+        body.AddComponent<AudioSource>();
+        var move = body.AddComponent<MoveForward>();
+        move.rendRR = Add("SkidMarkRR", body.transform);
+        move.rendRL = Add("SkidMarkRL", body.transform);
+        move.rendFR = Add("SkidMarkFR", body.transform);
+        move.rendFL = Add("SkidMarkFL", body.transform);
+        GameObject car = Add("Car_1", body.transform);
+        car.AddComponent<AudioSource>().enabled = false;
         car.AddComponent<Animation>();
-        var move = car.AddComponent<MoveForward>();
-        move.rendRR = Add("SkidMarkRR", car.transform);
-        move.rendRL = Add("SkidMarkRL", car.transform);
-        move.rendFR = Add("SkidMarkFR", car.transform);
-        move.rendFL = Add("SkidMarkFL", car.transform);
         var drive = car.AddComponent<CarAnimations>();
-        drive.CarBody = car;
+        drive.CarBody = body;
         cars.Add(drive);
-        return car;
+        return body;
     }
 }
