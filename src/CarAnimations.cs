@@ -782,7 +782,8 @@ public class CarAnimations : MonoBehaviour {
 	/// <summary>
 	/// The point is added whether or not wallcheck is set. areacount picks which area object to
 	/// destroy: the scene's original "Area" the first time, and "Area(Clone)" after that, since
-	/// areacount is static and stays 1.
+	/// areacount is static and stays 1. cpStatus is cleared so that the new area's car hides that
+	/// area's cp1..cp7 in time trial.
 	/// </summary>
 	void IntantiateNewArea(){
 		AllGameShadows.SetActive(true);
@@ -801,6 +802,7 @@ public class CarAnimations : MonoBehaviour {
 					}
 				}
 				areacount = 1;
+				cpStatus = false;
 
 	}
 
