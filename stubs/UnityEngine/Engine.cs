@@ -229,8 +229,7 @@ namespace UnityEngine
         /// <summary>Takes the object and its children out of the scene, to stand as a prefab.</summary>
         public static GameObject Prefab(GameObject root)
         {
-            objects.Remove(root);
-            foreach (Transform child in root.transform.children) Prefab(child.gameObject);
+            Remove(root);
             return root;
         }
 
