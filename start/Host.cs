@@ -39,7 +39,7 @@ public static class Host
                 case null:
                     break;
                 case "wait":
-                    for (int frames = (int)Math.Round(Number(words[1]) / 0.02f); frames > 0 && !Application.hasQuit; frames--) Engine.Frame();
+                    for (int frames = (int)Math.Round(Number(words[1]) / Time.unscaledDeltaTime); frames > 0 && !Application.hasQuit; frames--) Engine.Frame();
                     break;
                 case "key":
                     Input.keys.Add(Enum.Parse<KeyCode>(words[1]));
