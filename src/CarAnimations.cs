@@ -533,9 +533,9 @@ public class CarAnimations : MonoBehaviour {
 
 				collidecheck = 1;
 				
-				// The best score is saved only while wallcheck is 0, meaning this car has not yet
-				// reached a bay wall, so a crash after parking does not write it again.
-				if (wallcheck == 0 && scoreCount >= previous_Score) {
+				// The best score is saved here too when this car has reached a bay wall, since
+				// collidecheck keeps that point from being scored.
+				if (scoreCount >= previous_Score) {
 					PlayerPrefs.SetInt ("Player Score", scoreCount);
 				}
 				Invoke ("GameOver", 0.6f);
@@ -584,7 +584,7 @@ public class CarAnimations : MonoBehaviour {
 			if (EndlessMode == true) {
 				collidecheck = 1;
 				
-				if (wallcheck == 0 && scoreCount >= previous_Score) {
+				if (scoreCount >= previous_Score) {
 					PlayerPrefs.SetInt ("Player Score", scoreCount);
 				}
 				Invoke ("GameOver", 0.6f);

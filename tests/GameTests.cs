@@ -334,7 +334,8 @@ public class GameTests
     {
         Play("");
         foreach (var (endless, score, end, best) in new[] { (true, 2, "hit sidecar\nwait 0.6", 3), (true, 4, "hit sidecar\nwait 0.6", 4),
-            (true, 4, "hit wall1\nwait 0.1\nhit sidecar\nwait 0.6", 3), (false, 2, "wait 40.7", 3), (false, 4, "wait 40.7", 4) })
+            (true, 4, "hit wall1\nwait 0.1\nhit sidecar\nwait 0.6", 4), (true, 4, "hit wall2\nwait 0.1\nhit emptyPlace\nwait 0.6", 4),
+            (false, 2, "wait 40.7", 3), (false, 4, "wait 40.7", 4) })
         {
             string key = endless ? "Player Score" : "TimeTrail Score";
             PlayerPrefs.SetInt(key, 3);
