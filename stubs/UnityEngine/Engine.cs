@@ -199,6 +199,24 @@ namespace UnityEngine
 
         public Transform parent { get; private set; }
 
+        /// <summary>The rotation as degrees from 0 to 360, in the order that Quaternion.Euler takes them.</summary>
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                Quaternion q = rotation;
+                float x = MathF.Asin(Math.Clamp(2 * (q.w * q.x - q.y * q.z), -1f, 1f));
+                float y = MathF.Atan2(2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y));
+                float z = MathF.Atan2(2 * (q.x * q.y + q.w * q.z), 1 - 2 * (q.x * q.x + q.z * q.z));
+                return new Vector3(Degrees(x), Degrees(y), Degrees(z));
+            }
+        }
+
+        static float Degrees(float radians)
+        {
+            return (radians * 180f / MathF.PI + 360f) % 360f;
+        }
+
         public void SetParent(Transform parent)
         {
             this.parent = parent;
