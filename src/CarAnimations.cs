@@ -483,9 +483,8 @@ public class CarAnimations : MonoBehaviour {
 				time.GetComponent<Text> ().text = timer.ToString ("0");
 			}
 
-			// This is true on every frame within the one-second window, so Play restarts the beep
-			// on each of those frames.
-			if (timer >= 5f && timer <= 6f) {
+			// Within the one-second window the beep is started whenever it is not already playing.
+			if (timer >= 5f && timer <= 6f && !BeepSound.GetComponent<AudioSource> ().isPlaying) {
 				BeepSound.GetComponent<AudioSource> ().Play ();
 			}
 		
