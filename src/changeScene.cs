@@ -47,7 +47,8 @@ public class changeScene : MonoBehaviour {
         Application.LoadLevel(6);
 	}
     /// <summary>
-    /// Resume keeps timer and score, clearing only the collision and cpStatus flags.
+    /// Resume keeps timer and score, clearing the collision and cpStatus flags, and areacount since
+    /// the reloaded scene holds its original "Area" again.
     /// </summary>
     public void BtnResume()
     {
@@ -60,6 +61,7 @@ public class changeScene : MonoBehaviour {
         Application.LoadLevel(2);
         CarAnimations.collidecheck = 0;
         CarAnimations.cpStatus=false;
+        CarAnimations.areacount = 0;
         AdsManager.Instance.HideLargeNative();
         AdsManager.Instance.hideBanner();
     }

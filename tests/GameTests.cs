@@ -249,12 +249,14 @@ public class GameTests
     public void PauseShowsAdsAndResumesRestartsOrGoesBackToTheMenu() => NewRun.Of(() =>
     {
         PlayerPrefs.SetInt("TimeTrail Score", 5);
-        Play(ToTimeTrial + "hit wall1\nwait 2");
+        Play(ToTimeTrial + "hit wall1\nwait 1\nhit cp8\nwait 1");
         string printed = Play("key Escape");
         Assert.Equal(3, Application.loadedLevel);
         Assert.Contains("banner shown\nad: large native shown", printed.Replace("\r", ""));
         Assert.Contains("large native hidden", Play("click BtnResume\nwait 0.02"));
-        Assert.Equal(("1", "38"), (Text("Score"), Text("Time")));
+        Assert.Equal(("2", "38"), (Text("Score"), Text("Time")));
+        Play("hit cp8\nwait 0.02");
+        Assert.Null(GameObject.Find("Area"));
         Play("click btnExit\nclick btnRestart\nwait 0.02");
         Assert.Equal(("0", "40"), (Text("Score"), Text("Time")));
         Play("click btnExit\nkey Escape");
