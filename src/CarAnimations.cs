@@ -215,7 +215,7 @@ public class CarAnimations : MonoBehaviour {
 
 			ResumePos = new Vector3 (CarBody.transform.position.x, CarBody.transform.position.y, CarBody.transform.position.z);
 
-			CurrentRotation = new Vector3 (CarBody.transform.eulerAngles.x, CarBody.transform.eulerAngles.y, CarBody.transform.eulerAngles.z);
+			CurrentRotation = CarBody.transform.eulerAngles;
 
 
 
@@ -260,7 +260,7 @@ public class CarAnimations : MonoBehaviour {
 			AllGameShadows.SetActive(false);
 			ResumePos = new Vector3 (CarBody.transform.position.x, CarBody.transform.position.y, CarBody.transform.position.z);
 
-			CurrentRotation = new Vector3 (CarBody.transform.eulerAngles.x, CarBody.transform.eulerAngles.y, CarBody.transform.eulerAngles.z);
+			CurrentRotation = CarBody.transform.eulerAngles;
 
 
 
