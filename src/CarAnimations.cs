@@ -14,7 +14,7 @@ public class CarAnimations : MonoBehaviour {
 
 	Touch touch;
 
-	int dontgetouch = 0;
+	int dontgettouch = 0;
 
 	int touchC = 0;
 
@@ -303,12 +303,12 @@ public class CarAnimations : MonoBehaviour {
 
 
 		// Touches are ignored for the first 11 frames after this car starts, so a finger still
-		// down from the previous car or the menu does not steer the new car at once. dontgetouch
+		// down from the previous car or the menu does not steer the new car at once. dontgettouch
 		// stops counting at 12.
-		if (dontgetouch < 12) {
-			dontgetouch += 1;
+		if (dontgettouch < 12) {
+			dontgettouch += 1;
 		}
-		if (dontgetouch > 10) {
+		if (dontgettouch > 10) {
 			int i = 0;
 
 			int fingerCount = Input.touchCount; //count the touches.
@@ -445,9 +445,9 @@ public class CarAnimations : MonoBehaviour {
 				}
 			}
 			if (ParkingTimer <= 0) {
-				// ParkingTime is cleared after the call, so IntantiateNewCar runs only once per
+				// ParkingTime is cleared after the call, so InstantiateNewCar runs only once per
 				// wall hit even though LateUpdate keeps running until this object is destroyed.
-				IntantiateNewCar ();
+				InstantiateNewCar ();
 
 
 				ParkingTime = false;
@@ -470,7 +470,7 @@ public class CarAnimations : MonoBehaviour {
 			}
 
 			if (ParkingTimerArea <= 0) {
-				IntantiateNewArea ();
+				InstantiateNewArea ();
 				ParkingTimeArea = false;
 			}
 		}
@@ -527,7 +527,7 @@ public class CarAnimations : MonoBehaviour {
 
 
 			// In endless mode, driving into an empty bay ends the run. collidecheck = 1 stops
-			// IntantiateNewCar from scoring if its parking delay is still running.
+			// InstantiateNewCar from scoring if its parking delay is still running.
 			if (EndlessMode == true) {
 
 				collidecheck = 1;
@@ -626,12 +626,12 @@ public class CarAnimations : MonoBehaviour {
 		if (theCollision.gameObject.name == "cp8" && TimeTrailMode == true) {
 			wallcheck = 1;
 			Destroy (GameObject.Find ("cp8"));
-			IntantiateNewArea();
+			InstantiateNewArea();
 		}
 
 
 		// Each wallN marks a bay, and destroying it stops it from counting twice. wallcheck > 0 is
-		// what lets IntantiateNewCar award the point after the 0.9 second delay.
+		// what lets InstantiateNewCar award the point after the 0.9 second delay.
 		if (theCollision.gameObject.name == "wall1") {
 			ParkingTime = true;
 			Destroy (GameObject.Find ("wall1"));
@@ -736,7 +736,7 @@ public class CarAnimations : MonoBehaviour {
 	/// This awards a point for a parked car and then spawns the next car at this car's position.
 	/// Nothing happens unless a wall was reached and no crash was flagged.
 	/// </summary>
-	void IntantiateNewCar(){
+	void InstantiateNewCar(){
 
 			if (wallcheck > 0 && collidecheck < 1) {
 				scoreCount++;
@@ -760,7 +760,7 @@ public class CarAnimations : MonoBehaviour {
 	/// This is the time-trial crash recovery: it respawns the car and takes off one point, never
 	/// going below zero. It is skipped if this car has already parked (carParkedCounter is 1).
 	/// </summary>
-	void IntantiateNewCar2(){
+	void ReplaceCrashedCar(){
 
 		if (carParkedCounter < 1 && collidecheck < 1) {
 			Score.GetComponent<Text> ().text = string.Empty+ scoreCount;
@@ -784,7 +784,7 @@ public class CarAnimations : MonoBehaviour {
 	/// areacount is static and stays 1. cpStatus is cleared so that the new area's car hides that
 	/// area's cp1..cp7 in time trial.
 	/// </summary>
-	void IntantiateNewArea(){
+	void InstantiateNewArea(){
 		AllGameShadows.SetActive(true);
 		scoreCount++;
 		if (wallcheck > 0) {
@@ -811,7 +811,7 @@ public class CarAnimations : MonoBehaviour {
 
 	void SideCarCollide(){
 		if (SideCarCollideTime == true) {
-			IntantiateNewCar2 ();
+			ReplaceCrashedCar ();
 			SideCarCollideTime = false;
 		}
 	}

@@ -8,7 +8,7 @@ public class changeScene : MonoBehaviour {
 	/// Static toggle state, taken from the saved "soundStatus" at Start. btnSoundPlay flips it and
 	/// saves it.
 	/// </summary>
-	public static int sountStatusCount;
+	public static int soundStatusCount;
     public static bool soundStatus=true;
     public static bool adcheck;
     int soundStatusCount1;
@@ -20,7 +20,7 @@ public class changeScene : MonoBehaviour {
         // Read at Start, and 0 means click sounds play. btnSoundPlay keeps both in step with a
         // toggle made later in this scene.
         soundStatusCount1 = PlayerPrefs.GetInt("soundStatus");
-        sountStatusCount = soundStatusCount1;
+        soundStatusCount = soundStatusCount1;
          timescore = PlayerPrefs.GetInt("Player Score");
          endlessscore = PlayerPrefs.GetInt("TimeTrail Score");
     }
@@ -113,18 +113,18 @@ public class changeScene : MonoBehaviour {
     {
         // 0 to 1 turns sound off, 1 to 0 turns it back on. MainMenuScript reads the preference
         // each frame and updates the icon.
-        if (sountStatusCount == 0)
+        if (soundStatusCount == 0)
         {
             soundStatus = false;
-            sountStatusCount = 1;
-            PlayerPrefs.SetInt("soundStatus", sountStatusCount);
+            soundStatusCount = 1;
+            PlayerPrefs.SetInt("soundStatus", soundStatusCount);
         }
         else {
             soundStatus = true;
-            sountStatusCount = 0;
-            PlayerPrefs.SetInt("soundStatus", sountStatusCount);
+            soundStatusCount = 0;
+            PlayerPrefs.SetInt("soundStatus", soundStatusCount);
         }
-        soundStatusCount1 = sountStatusCount;
+        soundStatusCount1 = soundStatusCount;
     }
     public void btnNo()
     {
