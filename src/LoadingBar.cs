@@ -5,15 +5,15 @@ public class LoadingBar : MonoBehaviour
 {
     public static bool mainbtn;
     public static bool pausebtn;
-    int timescore;
     int endlessscore;
+    int timescore;
     public static bool adcheck;
 
     void Start()
     {
         AdsManager.Instance.showBanner();
-        timescore = PlayerPrefs.GetInt("Player Score");
-        endlessscore = PlayerPrefs.GetInt("TimeTrail Score");
+        endlessscore = PlayerPrefs.GetInt("Player Score");
+        timescore = PlayerPrefs.GetInt("TimeTrail Score");
         // The ad fires at 2 s, before the 4 s scene change. adcheck is static, so it shows once
         // per app session.
         Invoke("ShowAd", 2);
@@ -44,7 +44,7 @@ public class LoadingBar : MonoBehaviour
         CarAnimations.scoreCount = 0;
         CarAnimations.collidecheck = 0;
         CarAnimations.cpStatus = false;
-        if (timescore == 0 && endlessscore == 0)
+        if (endlessscore == 0 && timescore == 0)
         {
             Application.LoadLevel(5);
         }

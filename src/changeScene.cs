@@ -12,8 +12,8 @@ public class changeScene : MonoBehaviour {
     public static bool soundStatus=true;
     public static bool adcheck;
     int soundStatusCount1;
-    int timescore;
     int endlessscore;
+    int timescore;
 
     void Start()
     {
@@ -21,8 +21,8 @@ public class changeScene : MonoBehaviour {
         // toggle made later in this scene.
         soundStatusCount1 = PlayerPrefs.GetInt("soundStatus");
         soundStatusCount = soundStatusCount1;
-         timescore = PlayerPrefs.GetInt("Player Score");
-         endlessscore = PlayerPrefs.GetInt("TimeTrail Score");
+         endlessscore = PlayerPrefs.GetInt("Player Score");
+         timescore = PlayerPrefs.GetInt("TimeTrail Score");
     }
 	/// <summary>
 	/// Mode flags are set as a pair so exactly one is true. LoadingBar.mainbtn makes the loading
