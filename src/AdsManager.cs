@@ -52,7 +52,7 @@ public class AdsManager : MonoBehaviour
     }
 
     // Shown only once loaded, and the next one is loaded straight away.
-    public void ShowInterstitail()
+    public void ShowInterstitial()
     {
         if (interstitial.IsLoaded())
         {

@@ -28,7 +28,7 @@ public class LoadingBar : MonoBehaviour
         {
             if (mainbtn)
             {
-                AdsManager.Instance.ShowInterstitail();
+                AdsManager.Instance.ShowInterstitial();
                 adcheck = true;
             }
         }

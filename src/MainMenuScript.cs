@@ -32,7 +32,7 @@ public class MainMenuScript : MonoBehaviour {
     /// start active and are hidden below.
     /// </summary>
     void Start () {
-        Invoke("showaddd", 0.3f);
+        Invoke("showBanner", 0.3f);
         subtitle =GameObject.Find("subtitle");
         Invoke("titleanim", 1.3f);
             panel =GameObject.Find("ModePanel");
@@ -74,7 +74,7 @@ public class MainMenuScript : MonoBehaviour {
         subtitle.GetComponent<CanvasGroup>().alpha = 1;
         subtitle.GetComponent<Animator>().enabled = true;
     }
-    void showaddd()
+    void showBanner()
     {
          AdsManager.Instance.showBanner();
     }
