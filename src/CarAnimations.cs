@@ -213,7 +213,7 @@ public class CarAnimations : MonoBehaviour {
 		if (Input.GetKey(KeyCode.LeftArrow) && leftTouch==false && animationstatus==true) {  
 			AllGameShadows.SetActive(false);
 
-			ResumePos = new Vector3 (CarBody.transform.position.x, CarBody.transform.position.y, CarBody.transform.position.z);
+			ResumePos = CarBody.transform.position;
 
 			CurrentRotation = CarBody.transform.eulerAngles;
 
@@ -258,7 +258,7 @@ public class CarAnimations : MonoBehaviour {
 		}
 		if (Input.GetKey(KeyCode.RightArrow) && rightTouch==false && animationstatus==true) {  
 			AllGameShadows.SetActive(false);
-			ResumePos = new Vector3 (CarBody.transform.position.x, CarBody.transform.position.y, CarBody.transform.position.z);
+			ResumePos = CarBody.transform.position;
 
 			CurrentRotation = CarBody.transform.eulerAngles;
 
@@ -326,7 +326,7 @@ public class CarAnimations : MonoBehaviour {
 
 						AllGameShadows.SetActive(false);
 
-						ResumePos = new Vector3 (CarBody.transform.position.x, CarBody.transform.position.y, CarBody.transform.position.z);
+						ResumePos = CarBody.transform.position;
 
 						GetComponent<Animation> ().Play ("NewLeft");
 						if (gameObject.name == "Car_1"){
@@ -372,7 +372,7 @@ public class CarAnimations : MonoBehaviour {
 
 					if (touch.position.y < Screen.height / 1.2 && rightTouch==false && animationstatus==true) {  
 						AllGameShadows.SetActive(false);
-						ResumePos = new Vector3 (CarBody.transform.position.x, CarBody.transform.position.y, CarBody.transform.position.z);
+						ResumePos = CarBody.transform.position;
 
 						GetComponent<Animation> ().Play ("NewRight");
 						if (gameObject.name == "Car_1"){

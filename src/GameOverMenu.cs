@@ -6,7 +6,7 @@ public class GameOverMenu : MonoBehaviour {
     private static int ChkCount = 0;
     GameObject HighScore;
     GameObject Currentscore;
-    public UnityEngine.UI.Image gamestatusimg;
+    public Image gamestatusimg;
     public Sprite TimeOverimg;
 
     GameObject GameOverReason;
@@ -21,26 +21,26 @@ public class GameOverMenu : MonoBehaviour {
         // missed parking overrides a crash, which overrides wrong parking.
         if (CarAnimations.EndlessMode) {
             if(CarAnimations.WrongParking)
-                GameOverReason.GetComponent<UnityEngine.UI.Text>().text = "OPS!! You parked at the wrong place";
+                GameOverReason.GetComponent<Text>().text = "OPS!! You parked at the wrong place";
 
             if (CarAnimations.HitParkedCars)
-                GameOverReason.GetComponent<UnityEngine.UI.Text>().text = "BAM!! You crashed into another car";
+                GameOverReason.GetComponent<Text>().text = "BAM!! You crashed into another car";
 
             if (CarAnimations.MissParking)
-                GameOverReason.GetComponent<UnityEngine.UI.Text>().text = "OPS! You missed parking place";
+                GameOverReason.GetComponent<Text>().text = "OPS! You missed parking place";
 
-            HighScore.GetComponent<UnityEngine.UI.Text>().text = PlayerPrefs.GetInt("Player Score") + string.Empty;
+            HighScore.GetComponent<Text>().text = PlayerPrefs.GetInt("Player Score") + string.Empty;
         }
 
         // Time trail swaps in the time-over image and shows the time-trail best instead.
         if (CarAnimations.TimeTrailMode)
         {
             gamestatusimg.sprite = TimeOverimg;
-            HighScore.GetComponent<UnityEngine.UI.Text>().text = PlayerPrefs.GetInt("TimeTrail Score") + string.Empty;
+            HighScore.GetComponent<Text>().text = PlayerPrefs.GetInt("TimeTrail Score") + string.Empty;
         }
 
         // The score from this run is shown in both modes.
-        Currentscore.GetComponent<UnityEngine.UI.Text>().text = CarAnimations.scoreCount + string.Empty;
+        Currentscore.GetComponent<Text>().text = CarAnimations.scoreCount + string.Empty;
         AdsManager.Instance.showBanner();
         AdsManager.Instance.LevelFailAd();
     }

@@ -1,4 +1,6 @@
 using System;
+using GoogleMobileAds.Api;
+
 namespace GoogleMobileAds.Common
 {
     /// <summary>
@@ -7,15 +9,15 @@ namespace GoogleMobileAds.Common
     /// </summary>
     public interface IInterstitialClient
     {
-        event EventHandler<System.EventArgs> OnAdClosed;
-        event EventHandler<GoogleMobileAds.Api.AdFailedToLoadEventArgs> OnAdFailedToLoad;
-        event EventHandler<System.EventArgs> OnAdLeavingApplication;
-        event EventHandler<System.EventArgs> OnAdLoaded;
-        event EventHandler<System.EventArgs> OnAdOpening;
+        event EventHandler<EventArgs> OnAdClosed;
+        event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        event EventHandler<EventArgs> OnAdLeavingApplication;
+        event EventHandler<EventArgs> OnAdLoaded;
+        event EventHandler<EventArgs> OnAdOpening;
         void CreateInterstitialAd(string adUnitId);
         void DestroyInterstitial();
         bool IsLoaded();
-        void LoadAd(GoogleMobileAds.Api.AdRequest request);
+        void LoadAd(AdRequest request);
         void ShowInterstitial();
     }
 }
