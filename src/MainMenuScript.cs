@@ -10,7 +10,7 @@ public class MainMenuScript : MonoBehaviour {
     /// <summary>
     /// Only an initial value; Start overwrites it from the saved preference.
     /// </summary>
-    private bool soundstatus1 = changeScene.soundStatus;
+    private bool soundStatus = changeScene.soundStatus;
 
     public static GameObject quitpanel;
     public static GameObject mainbtn;
@@ -51,18 +51,18 @@ public class MainMenuScript : MonoBehaviour {
         soundCount=PlayerPrefs.GetInt("soundStatus");
         if (soundCount == 1)
         {
-            soundstatus1 = false;
+            soundStatus = false;
         }
         if (soundCount == 0)
         {
-            soundstatus1 = true;
+            soundStatus = true;
         }
-        if (soundstatus1)
+        if (soundStatus)
         {
             btnsound.image.sprite = btnsound_img;
             GetComponent<AudioSource>().enabled = true;
         }
-        if (!soundstatus1)
+        if (!soundStatus)
         {
             btnsound.image.sprite = btnsound_imgoff;
             GetComponent<AudioSource>().enabled = false;
@@ -106,18 +106,18 @@ public class MainMenuScript : MonoBehaviour {
         soundCount = PlayerPrefs.GetInt("soundStatus");
         if (soundCount == 1)
         {
-            soundstatus1 = false;
+            soundStatus = false;
         }
         if (soundCount == 0)
         {
-            soundstatus1 = true;
+            soundStatus = true;
         }
-        if (soundstatus1)
+        if (soundStatus)
         {
             btnsound.image.sprite = btnsound_img;
             GetComponent<AudioSource>().enabled = true;
         }
-        if (!soundstatus1)
+        if (!soundStatus)
         {
             btnsound.image.sprite = btnsound_imgoff;
             GetComponent<AudioSource>().enabled = false;
